@@ -44,14 +44,21 @@ public static class Program
 
         while (!ThePopUpManager.Instance.POP_VITORY.activeSelf)
         {
-            // The towers stand in here: every enemy of the wave is beaten.
-            TheLevel.Instance.LIST_POOL_EVIL.ForEach(p => Array.ForEach(p.ArrayEvil, e => e.SetActive(false)));
+            BeatAllEnemies();
             TheGameStatusManager.Instance.SetLoaddingNewWave();
             StandIn.RunFrames(4.5f);
             Console.WriteLine(Main_GamePlay.Instance.m_txtWave.text);
             PrintEnemies();
         }
         Console.WriteLine("Victory popup shown");
+    }
+
+    /// <summary>
+    /// Stands in for the towers, which are not among the scripts: every enemy of the wave is beaten.
+    /// </summary>
+    public static void BeatAllEnemies()
+    {
+        TheLevel.Instance.LIST_POOL_EVIL.ForEach(p => Array.ForEach(p.ArrayEvil, e => e.SetActive(false)));
     }
 
     static void PrintEnemies()

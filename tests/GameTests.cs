@@ -49,11 +49,6 @@ public class GameTests
         TheLevel.Instance.LIST_WAVE[pIndex] = new TheLevel.WAVE_CONFIG { LIST_MINI_WAVE = new[] { pMiniWave } };
     }
 
-    static void BeatAllEnemies()
-    {
-        TheLevel.Instance.LIST_POOL_EVIL.ForEach(p => Array.ForEach(p.ArrayEvil, e => e.SetActive(false)));
-    }
-
     [Fact]
     public void LevelSetup_FillsPoolsWavesHeartsAndCoins()
     {
@@ -144,7 +139,7 @@ public class GameTests
         GameObject[] pPool = Pool(TheEvilConfigManager.EVIL_TYPE.Evil_2);
         for (int i = 0; i < 3; i++)
         {
-            BeatAllEnemies();
+            Program.BeatAllEnemies();
             string pSounds = Sounds(() =>
             {
                 TheLevel.Instance.LoadWave(Math.Min(i, 1));
