@@ -113,19 +113,25 @@ public static class Program
         Create<TheHeroManager>("HeroManager");
     }
 
+    /// <summary>
+    /// A popup, hidden until a script shows it.
+    /// </summary>
+    static GameObject PopUp(string pName)
+    {
+        GameObject pPopUp = new GameObject(pName);
+        pPopUp.SetActive(false);
+        return pPopUp;
+    }
+
     static void CreateSceneManagers(GameObject pMiniLevel)
     {
         Create<ThePopUpManager>("PopUpManager", p =>
         {
-            p.POP_VITORY = Create<Image>("PopUp_Vitory").gameObject;
-            p.POP_GAMEOVER = Create<Image>("PopUp_GameOver").gameObject;
-            p.POP_PAUSE = Create<Image>("PopUp_Pause").gameObject;
-            p.POP_TUTORIAL = Create<Image>("PopUp_Tutorial").gameObject;
+            p.POP_VITORY = PopUp("PopUp_Vitory");
+            p.POP_GAMEOVER = PopUp("PopUp_GameOver");
+            p.POP_PAUSE = PopUp("PopUp_Pause");
+            p.POP_TUTORIAL = PopUp("PopUp_Tutorial");
             p.POP_MINILEVEL = pMiniLevel;
-            p.POP_VITORY.SetActive(false);
-            p.POP_GAMEOVER.SetActive(false);
-            p.POP_PAUSE.SetActive(false);
-            p.POP_TUTORIAL.SetActive(false);
         });
         Create<TheAudioManager>("AudioManager", a =>
         {
@@ -184,8 +190,7 @@ public static class Program
                 e.LIST_EVIL_IN_GAME.Add(new TheEvilConfigManager.INFOR_EVIL { ePrefab = pPrefab.gameObject });
             }
         });
-        CreateSceneManagers(Create<Image>("PopUp_MiniLevel").gameObject);
-        ThePopUpManager.Instance.POP_MINILEVEL.SetActive(false);
+        CreateSceneManagers(PopUp("PopUp_MiniLevel"));
         Create<Main_GamePlay>("Main_GamePlay", m =>
         {
             m.m_txtHeart = Create<Text>("Heart");
