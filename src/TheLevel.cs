@@ -192,14 +192,13 @@ public class TheLevel : MonoBehaviour
             for (int j = 0; j < pWave.LIST_MINI_WAVE[i].iNumber; j++)
             {
                 if (!Main_GamePlay.Instance || Main_GamePlay.Instance.m_bIsShuttingDown)
-                    yield return null;
+                    yield break;
                 for (int k = 0; k < LIST_POOL_EVIL.Count; k++)
                 {
                     if (pIndex == (int)LIST_POOL_EVIL[k].pTypeEvil)
                     {
-                        // Only pool slots below this mini wave's count are considered, and only
-                        // inactive ones are reused.
-                        for (int l = 0; l < pWave.LIST_MINI_WAVE[i].iNumber; l++)
+                        // Each enemy takes the first inactive pool slot.
+                        for (int l = 0; l < LIST_POOL_EVIL[k].ArrayEvil.Length; l++)
                         {
                             if (!LIST_POOL_EVIL[k].ArrayEvil[l].activeInHierarchy)
                             {
@@ -223,6 +222,7 @@ public class TheLevel : MonoBehaviour
                                 // Start times are staggered: slot l waits 3*l seconds, so slot 4
                                 // waits 12.
                                 LIST_POOL_EVIL[k].ArrayEvil[l].GetComponent<EnemyClass>().m_fTimeDelayToMove = 3 * l;
+                                break;
                             }
                         }
                         break;

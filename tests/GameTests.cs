@@ -131,6 +131,19 @@ public class GameTests
     }
 
     [Fact]
+    public void WaveSpawning_MiniWavesOfOneKindTakeTheNextFreeSlots()
+    {
+        Program.LoadGameplay(2);
+        TheLevel.MINI_WAVE pMiniWave = new TheLevel.MINI_WAVE { eEvilType = TheEvilConfigManager.EVIL_TYPE.Evil_2, iNumber = 4 };
+        TheLevel.Instance.LIST_WAVE[0] = new TheLevel.WAVE_CONFIG { LIST_MINI_WAVE = new[] { pMiniWave, pMiniWave } };
+        TheLevel.Instance.LoadWave(0);
+        StandIn.RunFrames(1.1f);
+        GameObject[] pPool = Pool(TheEvilConfigManager.EVIL_TYPE.Evil_2);
+        Assert.Equal(8, Array.FindAll(pPool, e => e.activeSelf).Length);
+        Assert.Equal(21, pPool[7].GetComponent<EnemyClass>().m_fTimeDelayToMove);
+    }
+
+    [Fact]
     public void WaveSpawning_BossInTheLastWaveOnlyAndOnceALevel()
     {
         Program.LoadGameplay(2);
