@@ -184,11 +184,9 @@ public class TheLevel : MonoBehaviour
         yield return new WaitForSeconds(1);
         Debug.Log("MINI: " + pWaveIndex);
         WAVE_CONFIG pWave = LIST_WAVE[pWaveIndex];
-        int pIndexDelay = -1;
         for (int i = 0; i < pWave.LIST_MINI_WAVE.Length; i++)
         {
             int pIndex = (int)pWave.LIST_MINI_WAVE[i].eEvilType;
-            pIndexDelay++;
             for (int j = 0; j < pWave.LIST_MINI_WAVE[i].iNumber; j++)
             {
                 if (!Main_GamePlay.Instance || Main_GamePlay.Instance.m_bIsShuttingDown)
