@@ -67,7 +67,6 @@ public class TheLevel : MonoBehaviour
 
     void Awake()
     {
-        Instance = null;
         Instance = this;
         
         // ThePlayerManager.Instance must already exist here, because CreateLevel and the lines
