@@ -185,14 +185,14 @@ public class TheLevel : MonoBehaviour
         WAVE_CONFIG pWave = LIST_WAVE[pWaveIndex];
         for (int i = 0; i < pWave.LIST_MINI_WAVE.Length; i++)
         {
-            int pIndex = (int)pWave.LIST_MINI_WAVE[i].eEvilType;
+            TheEvilConfigManager.EVIL_TYPE pEvilType = pWave.LIST_MINI_WAVE[i].eEvilType;
             for (int j = 0; j < pWave.LIST_MINI_WAVE[i].iNumber; j++)
             {
                 if (!Main_GamePlay.Instance || Main_GamePlay.Instance.m_bIsShuttingDown)
                     yield break;
                 for (int k = 0; k < LIST_POOL_EVIL.Count; k++)
                 {
-                    if (pIndex == (int)LIST_POOL_EVIL[k].pTypeEvil)
+                    if (pEvilType == LIST_POOL_EVIL[k].pTypeEvil)
                     {
                         // Each enemy takes the first inactive pool slot.
                         for (int l = 0; l < LIST_POOL_EVIL[k].ArrayEvil.Length; l++)
