@@ -21,7 +21,7 @@ public class TheGameStatusManager : MonoBehaviour
     }
 
     public GAME_STATUS m_eGameStatus;
-    private float m_iPreTimeScale;
+    private float m_fPreTimeScale;
     void Awake()
     {
         Instance = this;
@@ -179,9 +179,9 @@ public class TheGameStatusManager : MonoBehaviour
             return;
         // Only the first popup records the time scale, so nested popups keep the value from before
         // any popup opened.
-        if (m_iPreTimeScale == 0)
+        if (m_fPreTimeScale == 0)
         {
-            m_iPreTimeScale = Time.timeScale;
+            m_fPreTimeScale = Time.timeScale;
         }
         Time.timeScale = 0;
     }
@@ -194,8 +194,8 @@ public class TheGameStatusManager : MonoBehaviour
         // record the scale again.
         if (!ThePopUpManager.Instance.ShowingPopup())
         {
-            Time.timeScale = m_iPreTimeScale;
-            m_iPreTimeScale = 0;
+            Time.timeScale = m_fPreTimeScale;
+            m_fPreTimeScale = 0;
         }
     }
 }
